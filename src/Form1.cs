@@ -288,12 +288,12 @@ namespace AZ_Serial_Interface
                         case "C0": //Retrieve Data
                             WriteDataToCells(recvd);
                             // Each C0 lowers the count by one and asks again while the count is
-                            // above zero. With a count of 3 the device is sent A2 four times in
-                            // all (after B0, then after the first three C0 replies).
+                            // above zero. With a count of 3 the device is sent A2 three times in
+                            // all (after B0, then after the first two C0 replies).
+                            intDataStructElements--;
                             if(intDataStructElements > 0)
                             {
                                 getRecordData();
-                                intDataStructElements--;
                             }
                             break;
                     }
@@ -400,10 +400,9 @@ namespace AZ_Serial_Interface
                 //Convert for value
                 int intVal = Convert.ToInt32(inputHex.Substring(5, 4), 16);
                 // The value is stored as thousandths. For example hex "03E8" is 1000, which pads
-                // to "1000" and becomes "1.000", and 5 becomes "0.005". Values of 10000 or more
-                // keep one digit before the point, so 12345 shows as "1.2345".
+                // to "1000" and becomes "1.000", 5 becomes "0.005" and 12345 becomes "12.345".
                 string strVal = intVal.ToString().PadLeft(4, '0');
-                strVal = strVal.Insert(1, ".");
+                strVal = strVal.Insert(strVal.Length - 3, ".");
 
                 updateDataSet(stringRunNum, stringMeasurementType, stringMeasurementSource, strVal);
             }
