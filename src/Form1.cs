@@ -58,6 +58,11 @@ namespace AZ_Serial_Interface
             {
                 //must wait for arduino to initialize
                 await Task.Delay(1000);
+                // Disconnect may have closed the port during the wait.
+                if (!serialPort1.IsOpen)
+                {
+                    return;
+                }
                 serialPort1.Write(outputString);
                 // The data group is enabled as soon as A0 is written, without waiting for the
                 // device's connect reply.
@@ -420,6 +425,11 @@ namespace AZ_Serial_Interface
             // sees a whole message. A frame split across two events is parsed as two short
             // strings, and parts of 5 characters or fewer are dropped.
             Thread.Sleep(100);
+            // Disconnect may have closed the port during the pause.
+            if (!serialPort1.IsOpen)
+            {
+                return;
+            }
             inData = serialPort1.ReadExisting();
             // A lone 0x06 is the device's acknowledgement and is not answered. Every other read,
             // including a short or garbled one, is acknowledged before parsing.

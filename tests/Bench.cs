@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -21,6 +22,7 @@ namespace AZ_Serial_Interface.Tests
 
         public readonly string strPort = "/dev/ttyACM" + intNextPort++;
         public readonly Form1 form;
+        public readonly FailureKeepingContext context = new FailureKeepingContext();
         public readonly string strDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly Process socat;
         readonly StringWriter deviceLog = new StringWriter();
@@ -37,7 +39,9 @@ namespace AZ_Serial_Interface.Tests
             deviceLogWriter = TextWriter.Synchronized(deviceLog);
             new Thread(() => device.Run(strDevice, deviceLogWriter)) { IsBackground = true }.Start();
 
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // Kept as the window's context, which a new control otherwise replaces.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(context);
             form = new Form1();
             form.Show();
             SerialHost.Start();
@@ -129,6 +133,31 @@ namespace AZ_Serial_Interface.Tests
             form.Dispose();
             unplug();
             Directory.Delete(strDir, true);
+        }
+    }
+
+    /// <summary>
+    /// The window's context, keeping what a call posted to it throws: .NET Framework shows that as
+    /// an unhandled exception, Mono drops it.
+    /// </summary>
+    sealed class FailureKeepingContext : SynchronizationContext
+    {
+        readonly WindowsFormsSynchronizationContext window = new WindowsFormsSynchronizationContext();
+        public readonly List<Exception> failures = new List<Exception>();
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            window.Post(s =>
+            {
+                try
+                {
+                    d(s);
+                }
+                catch (Exception ex)
+                {
+                    failures.Add(ex);
+                }
+            }, state);
         }
     }
 }

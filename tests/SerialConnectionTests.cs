@@ -65,6 +65,31 @@ namespace AZ_Serial_Interface.Tests
         }
 
         [Fact]
+        public void DisconnectDuringConnectWaitOrReplyLeavesClosedPortAlone()
+        {
+            using (Bench bench = new Bench())
+            {
+                bench.choosePort(bench.strPort);
+                bench.click("btnConnect");
+                bench.settle(200);
+                bench.click("btnConnect");
+                bench.settle(1500);
+                Assert.Empty(bench.context.failures);
+                Assert.Equal(new[] { "A5" }, bench.Commands);
+
+                // The reply to A1 waits in DataReceivedHandler when Disconnect closes the port. What
+                // the handler throws ends the serial host, and the next Connect gets no reply.
+                bench.connect();
+                bench.click("btnDataRetrieve");
+                bench.waitFor(() => bench.Commands.Contains("A1"));
+                bench.settle(40);
+                bench.click("btnConnect");
+                bench.settle(300);
+                bench.connect();
+            }
+        }
+
+        [Fact]
         public void ClosingWindowWhileConnectedSendsA5()
         {
             using (Bench bench = new Bench())

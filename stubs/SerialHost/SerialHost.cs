@@ -58,9 +58,10 @@ namespace AZ_Serial_Interface.Stubs
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex) when (!(ex is TargetInvocationException))
                 {
-                    // A port closed or a form went away while it was looked at: look again.
+                    // A port closed or a form went away while it was looked at: look again. What
+                    // the handler throws is left unhandled, as .NET Framework leaves it.
                 }
             }
         }
