@@ -260,8 +260,6 @@ namespace AZ_Serial_Interface
 
                     //get command
                     String strCommand = recvd.Substring(0, 2);
-                    int numBytes = recvd.Length;
-                    numBytes.ToString();
 
                     // Any reply starting with "A" counts as a connect reply whatever its second
                     // character, while B0 and C0 must match both characters.
@@ -418,7 +416,6 @@ namespace AZ_Serial_Interface
         }
         private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
         {
-            SerialPort sp = (SerialPort)sender;
             string inData = "";
 
             // The pause lets the rest of a frame arrive before ReadExisting, so one call usually
