@@ -200,7 +200,7 @@ namespace AZ_Serial_Interface
         }
         private void ACK()
         {
-            byte[] outputByte = new byte[] { (byte)0x06 };
+            byte[] outputByte = new byte[] { 0x06 };
             
             if(serialPort1.IsOpen)
             {
