@@ -231,9 +231,9 @@ namespace AZ_Serial_Interface
             MethodInvoker action = () => lbConnected.Visible = blVisible;
             lbConnected.BeginInvoke(action);
         }
-        private void enabledisableDatagridview(bool blVisible)
+        private void enabledisableDatagridview(bool blEnabled)
         {
-            MethodInvoker action = () => gbData.Enabled = blVisible;
+            MethodInvoker action = () => gbData.Enabled = blEnabled;
             gbData.BeginInvoke(action);
         }
         private void updateDataSet(string stringRunNumber, string stringMeasurementType, string MeasurementSource, string stringMeasurementValue)
